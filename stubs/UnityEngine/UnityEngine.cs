@@ -29,13 +29,13 @@ namespace UnityEngine {
 		public static void Frame (params string[] keys) {
 			Input.previous = Input.keys;
 			Input.keys = new HashSet<string> (keys);
-			foreach (var behaviour in Behaviours ())
+			foreach (var behaviour in Running<MonoBehaviour> ())
 				if (!behaviour.started) {
 					behaviour.started = true;
 					Send (behaviour, "Start");
 				}
 			Physics ();
-			foreach (var behaviour in Behaviours ())
+			foreach (var behaviour in Running<MonoBehaviour> ())
 				if (behaviour.started)
 					Send (behaviour, "Update");
 			objects.RemoveAll (Dead);
@@ -44,12 +44,8 @@ namespace UnityEngine {
 				Load (next);
 		}
 
-		static List<MonoBehaviour> Behaviours () {
-			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
-		}
-
 		static List<T> Running<T> () {
-			return objects.Where (o => o.activeInHierarchy).Select (o => o.GetComponent<T> ()).Where (c => c != null).ToList ();
+			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<T> ()).ToList ();
 		}
 
 		// Unity's messages are private methods, found by name.
