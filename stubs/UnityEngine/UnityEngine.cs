@@ -227,8 +227,9 @@ namespace UnityEngine {
 		public static bool anyKey => keys.Count > 0;
 
 		public static bool GetKey (string name) => keys.Contains (name);
-		public static bool GetKey (KeyCode key) => GetKey (key.ToString ().ToLower ());
-		public static bool GetKeyDown (KeyCode key) => GetKey (key) && !previous.Contains (key.ToString ().ToLower ());
+		public static bool GetKey (KeyCode key) => GetKey (Name (key));
+		public static bool GetKeyDown (KeyCode key) => GetKey (key) && !previous.Contains (Name (key));
+		static string Name (KeyCode key) => key.ToString ().ToLower ();
 	}
 
 	public static class Application {
