@@ -225,6 +225,7 @@ namespace UnityEngine {
 	public static class Input {
 		internal static HashSet<string> keys = new HashSet<string> (), previous = new HashSet<string> ();
 		public static bool anyKey => keys.Count > 0;
+		public static bool anyKeyDown => !keys.IsSubsetOf (previous);
 
 		public static bool GetKey (string name) => keys.Contains (name);
 		public static bool GetKey (KeyCode key) => GetKey (Name (key));

@@ -96,11 +96,13 @@ public class GameTests {
 		string hud = null;
 		for (int i = 0; i < 300 && Engine.sceneName == "MainScene"; i++) {
 			hud = Scenes.Screen ();
-			Engine.Frame ();
+			Engine.Frame ("x");
 		}
-		Engine.Frame ();
+		// a key still held from the main scene does not skip the score
+		Engine.Frame ("x");
 		Assert.Equal ("GameOver | Your score = " + PlayerController.ringCount, Scenes.Screen ());
 		Assert.StartsWith ("MainScene | Stars = " + PlayerController.ringCount + " | Lives = 1", hud);
+		Engine.Frame ();
 		Engine.Frame ("x");
 		Engine.Frame ();
 		Assert.Contains ("Stars = 0 | Lives = 3", Scenes.Screen ());

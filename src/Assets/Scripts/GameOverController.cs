@@ -15,7 +15,7 @@ public class GameOverController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if(Input.anyKey){
+		if(Input.anyKeyDown){
 			Application.LoadLevel ("MainScene");
 		}
 
