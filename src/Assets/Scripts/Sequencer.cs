@@ -20,7 +20,7 @@ public class Sequencer : MonoBehaviour {
 		while (index == previousIndex && tiles.Count > 1) {
 			index = UnityEngine.Random.Range (0, tiles.Count);
 		}
-		var go = Instantiate(tiles[index].gameObject,tileSpawnPoint.position,tileSpawnPoint.rotation) as GameObject;
+		var go = Instantiate(tiles[index].gameObject,tileSpawnPoint.position,tileSpawnPoint.rotation);
 		go.SetActive (true);
 		previousIndex = index;
 
